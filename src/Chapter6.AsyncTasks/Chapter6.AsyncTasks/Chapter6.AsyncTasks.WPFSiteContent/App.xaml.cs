@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace Chapter6.AsyncTasks.WPFSiteContent
+{
+    public partial class App : Application
+    {
+    }
+}
