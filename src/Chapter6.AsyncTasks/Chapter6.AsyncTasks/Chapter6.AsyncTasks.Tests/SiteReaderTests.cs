@@ -18,21 +18,23 @@ namespace Chapter6.AsyncTasks.Tests
             socket.Stop();
             var url = $"http://localhost:{port}/";
             var html = "<html><body><h1>Hello</h1></body></html>";
-            using var listener = new HttpListener();
-            listener.Prefixes.Add(url);
-            listener.Start();
-            var serving = Task.Run(async () =>
+            using (var listener = new HttpListener())
             {
-                var context = await listener.GetContextAsync();
-                var body = Encoding.UTF8.GetBytes(html);
-                await context.Response.OutputStream.WriteAsync(body);
-                context.Response.Close();
-            });
+                listener.Prefixes.Add(url);
+                listener.Start();
+                var serving = Task.Run(async () =>
+                {
+                    var context = await listener.GetContextAsync();
+                    var body = Encoding.UTF8.GetBytes(html);
+                    await context.Response.OutputStream.WriteAsync(body);
+                    context.Response.Close();
+                });
 
-            var content = await new SiteReader().ReadSiteContent(url);
+                var content = await new SiteReader().ReadSiteContent(url);
 
-            await serving;
-            Assert.Equal(html, content);
+                await serving;
+                Assert.Equal(html, content);
+            }
         }
     }
 }
