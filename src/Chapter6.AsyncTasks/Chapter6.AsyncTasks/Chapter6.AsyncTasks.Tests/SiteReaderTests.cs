@@ -12,10 +12,10 @@ namespace Chapter6.AsyncTasks.Tests
         [Fact]
         public async Task ReadSiteContent_ReturnsThePagesHtml()
         {
-            var socket = new TcpListener(IPAddress.Loopback, 0);
-            socket.Start();
-            var port = ((IPEndPoint)socket.LocalEndpoint).Port;
-            socket.Stop();
+            var portFinder = new TcpListener(IPAddress.Loopback, 0);
+            portFinder.Start();
+            var port = ((IPEndPoint)portFinder.LocalEndpoint).Port;
+            portFinder.Stop();
             var url = $"http://localhost:{port}/";
             var html = "<html><body><h1>Hello</h1></body></html>";
             using (var listener = new HttpListener())
